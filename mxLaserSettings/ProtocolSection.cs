@@ -1,0 +1,124 @@
+using System.Configuration;
+
+namespace mxLaserSettings
+{
+    /// <summary>
+    /// Einstellungen des Datenprotokolls: Spaltenbeschreibungen und Layouts.
+    /// </summary>
+    public class ProtocolSection : ConfigurationSection
+    {
+        [ConfigurationProperty("active", DefaultValue = "")]
+        public string Active
+        {
+            get { return (string)this["active"]; }
+            set { this["active"] = value; }
+        }
+
+        /// <summary>
+        /// Das mit Active benannte Layout.
+        /// </summary>
+        public ProtocolLayout Layout
+        {
+            get { return Layouts[Active]; }
+        }
+
+        [ConfigurationProperty("layouts")]
+        public ElementCollection<ProtocolLayout> Layouts
+        {
+            get { return (ElementCollection<ProtocolLayout>)this["layouts"]; }
+        }
+
+        [ConfigurationProperty("descriptors")]
+        public ProtocolDescriptorCollection Descriptors
+        {
+            get { return (ProtocolDescriptorCollection)this["descriptors"]; }
+        }
+    }
+
+    /// <summary>
+    /// Liste der möglichen Protokollspalten.
+    /// </summary>
+    public class ProtocolDescriptorCollection : ElementCollection<ProtocolDescriptor>
+    {
+    }
+
+    /// <summary>
+    /// Eine mögliche Protokollspalte: Key ist das Datenfeld, Name die Überschrift.
+    /// </summary>
+    public class ProtocolDescriptor : ConfigurationElement
+    {
+        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
+        public string Key
+        {
+            get { return (string)this["key"]; }
+        }
+
+        [ConfigurationProperty("name", DefaultValue = "")]
+        public string Name
+        {
+            get { return (string)this["name"]; }
+        }
+    }
+
+    /// <summary>
+    /// Ein Protokoll-Layout: die Folge der Spalten.
+    /// </summary>
+    public class ProtocolLayout : ConfigurationElement
+    {
+        public ProtocolLayout()
+        {
+        }
+
+        public ProtocolLayout(string key, string description)
+        {
+            this["key"] = key;
+            Description.Text = description;
+        }
+
+        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
+        public string Key
+        {
+            get { return (string)this["key"]; }
+        }
+
+        [ConfigurationProperty("description")]
+        public TextElement Description
+        {
+            get { return (TextElement)this["description"]; }
+        }
+
+        [ConfigurationProperty("columns")]
+        public ElementCollection<ProtocolColumnElement> Columns
+        {
+            get { return (ElementCollection<ProtocolColumnElement>)this["columns"]; }
+        }
+    }
+
+    /// <summary>
+    /// Eine Spalte eines Layouts; Value ist der Schlüssel des Datenfelds.
+    /// </summary>
+    public class ProtocolColumnElement : ConfigurationElement
+    {
+        public ProtocolColumnElement()
+        {
+        }
+
+        public ProtocolColumnElement(string key, string value)
+        {
+            this["key"] = key;
+            this["value"] = value;
+        }
+
+        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
+        public string Key
+        {
+            get { return (string)this["key"]; }
+        }
+
+        [ConfigurationProperty("value", DefaultValue = "")]
+        public string Value
+        {
+            get { return (string)this["value"]; }
+        }
+    }
+}
