@@ -45,12 +45,9 @@ namespace mxLaserDevice
         public bool EnableSendKey = Convert.ToBoolean(Settings.Base.Base["enable_sendkey"].Value);
 
         private readonly System.Threading.Timer monitor;
-        private readonly SynchronizationContext context;
 
         public DeviceInterface(StringResources resources) : base(resources)
         {
-            // Keystrokes are typed on the thread that created the interface, the form's thread.
-            context = SynchronizationContext.Current ?? new SynchronizationContext();
             monitor = new System.Threading.Timer(Monitor, null, MONITOR_INTERVAL, MONITOR_INTERVAL);
         }
 
@@ -161,16 +158,15 @@ namespace mxLaserDevice
             if (onData != null)
                 onData(this, new DataEventArgs(item.PortName, id, param));
             if (EnableSendKey && CanSendKey)
-                context.Send(SendKey, param);
+                SendKey(param);
         }
 
         /// <summary>
         /// Tippt den Messwert nach dem aktiven Layout: Typ 1 das genannte
         /// Datenfeld, Typ 2 die Taste.
         /// </summary>
-        private static void SendKey(object state)
+        private static void SendKey(Dictionary<string, string> param)
         {
-            Dictionary<string, string> param = (Dictionary<string, string>)state;
             SendKeyLayout layout = Settings.SendKey.Layout;
             if (layout == null)
                 return;

@@ -122,11 +122,24 @@ namespace mxLaserDevice
         }
 
         /// <summary>
-        /// Schaltet den 3D-Disto aus
+        /// Schaltet den 3D-Disto aus; eine geschlossene Schnittstelle wird dafür kurz geöffnet.
         /// </summary>
         public void ShutdownDisto3D()
         {
-            Write("OFF");
+            if (IsOpen)
+            {
+                Write("OFF");
+                return;
+            }
+            try
+            {
+                using (SerialPort serialPort = OpenPort(PortName))
+                    serialPort.WriteLine("OFF");
+            }
+            catch (Exception)
+            {
+                // A laser that is gone cannot be shut down.
+            }
         }
 
         internal void Write(string text)

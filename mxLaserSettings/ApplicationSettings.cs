@@ -5,7 +5,7 @@ using System.IO.Ports;
 namespace mxLaserSettings
 {
     /// <summary>
-    /// Einstellungen des Programmstarts aus den appSettings.
+    /// Einstellungen des Programmstarts aus den appSettings der Konfigurationsdatei.
     /// </summary>
     public static class ApplicationSettings
     {
@@ -14,7 +14,7 @@ namespace mxLaserSettings
         /// </summary>
         public static bool Standalone
         {
-            get { return Convert.ToBoolean(ConfigurationManager.AppSettings["standalone"]); }
+            get { return IsSet("standalone"); }
         }
 
         /// <summary>
@@ -22,7 +22,13 @@ namespace mxLaserSettings
         /// </summary>
         public static bool Trayicon
         {
-            get { return Convert.ToBoolean(ConfigurationManager.AppSettings["trayicon"]); }
+            get { return IsSet("trayicon"); }
+        }
+
+        private static bool IsSet(string key)
+        {
+            KeyValueConfigurationElement setting = Settings.Config.AppSettings.Settings[key];
+            return setting != null && Convert.ToBoolean(setting.Value);
         }
     }
 

@@ -243,6 +243,7 @@ namespace mxLaserForm {
             this.cbDevicesType.Name = "cbDevicesType";
             this.cbDevicesType.Size = new System.Drawing.Size(96, 21);
             this.cbDevicesType.TabIndex = 29;
+            this.cbDevicesType.SelectedIndexChanged += new System.EventHandler(this.cbLVType_SelectedIndexChanged);
             // 
             // lvDevices
             // 

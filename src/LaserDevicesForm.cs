@@ -358,7 +358,7 @@ namespace mxLaserForm {
 								else if (attr.Name == "Path")
 									path = attr.Value;
 							}
-							string imageFile = Application.StartupPath + "\\" + path;
+							string imageFile = Path.Combine(Application.StartupPath, path);
 							// Entries without a Key, or whose file is missing, are skipped
 							// silently.
 							if (!string.IsNullOrEmpty(key) && File.Exists(imageFile))
@@ -376,10 +376,8 @@ namespace mxLaserForm {
 								else if (attr.Name == "Path")
 									path = attr.Value;
 							}
-							// Small image paths resolve against the parent of the startup folder
-							// (StartupPath cut after its last backslash). Large image paths
-							// resolve against the startup folder itself.
-							string imageFile = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\") + 1) + path;
+							// Small image paths resolve against the startup folder, as large ones do.
+							string imageFile = Path.Combine(Application.StartupPath, path);
 							if (!string.IsNullOrEmpty(key) && File.Exists(imageFile))
 								lvDevices.SmallImageList.Images.Add(key, Image.FromFile(imageFile));
 						}
@@ -984,10 +982,10 @@ namespace mxLaserForm {
                     item.SubItems[lvProtocolData.Columns.IndexOfKey(key_pair.Key)].Text = key_pair.Value;
                 }
                 int maxLines = Convert.ToInt32(mxLaserSettings.Settings.Base.Base["protocol_lines_max"].Value);
-                // At most protocol_lines_max − 1 rows are kept. With 100 configured, the oldest
-                // row is dropped when the 100th arrives, leaving 99. The limit is re-read from the
-                // config on every insert.
-                while (maxLines <= lvProtocolData.Items.Count)
+                // At most protocol_lines_max rows are kept. With 100 configured, the oldest row is
+                // dropped when the 101st arrives. The limit is re-read from the config on every
+                // insert.
+                while (maxLines < lvProtocolData.Items.Count)
                     lvProtocolData.Items.RemoveAt(lvProtocolData.Items.Count - 1);
             }
         }
@@ -1026,8 +1024,8 @@ namespace mxLaserForm {
                     item.SubItems["message"].Text = message;
                 }
                 int maxLines = Convert.ToInt32(mxLaserSettings.Settings.Base.Base["protocol_lines_max"].Value);
-                // Same limit as the data protocol: at most protocol_lines_max − 1 messages remain.
-                while (maxLines <= lvProtocolMessage.Items.Count)
+                // Same limit as the data protocol: at most protocol_lines_max messages remain.
+                while (maxLines < lvProtocolMessage.Items.Count)
                     lvProtocolMessage.Items.RemoveAt(lvProtocolMessage.Items.Count - 1);
             }
         }
@@ -1805,6 +1803,8 @@ namespace mxLaserForm {
                     {
                         (config.Sections["deviceSettings"] as mxLaserSettings.DeviceSection).PortNamesPreferred.Add(((mxLaserDevice.DeviceDiscover)devItf).PortNames);
                     }
+                    foreach (mxLaserSettings.PortName portName in lbPortNamesPreferred.Items)
+                        (config.Sections["deviceSettings"] as mxLaserSettings.DeviceSection).PortNamesPreferred.Add(new string[] { portName.Name });
                     // Sendkey layouts aktualisieren
                     List<string> layout_keys = new List<string>();
                     for (int i = 0; i < cbSendKeyLayout.Items.Count; i++)
@@ -2356,7 +2356,7 @@ namespace mxLaserForm {
 		public void getLaserInfo(string portName, out string deviceName, out string deviceType, out bool connected) {
 			deviceType = "";
 			deviceName = "";
-			connected = true;
+			connected = false;
 			mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover) devItf).Device(portName);
 			if (di != null) {
 				deviceType = di.DeviceType;

@@ -2,8 +2,8 @@
  * Stand-in: a laser distance meter on a pseudo-terminal, for running and testing the program
  * without a device.
  *
- * It opens a pty, prints the path of its serial side on the first line of standard output, and
- * answers the serial protocol (lines end in CR LF) as an LDM2, or with -3 as a 3D Disto:
+ * It opens a pty, prints the path of its serial side on the first line of standard output, then
+ * each line it receives on a line of its own, and answers the serial protocol (lines end in CR LF) as an LDM2, or with -3 as a 3D Disto:
  *   ID                  -> ID;<type>;<number>;<name>
  *   o, p                -> OK (laser on, off)
  *   g                   -> OK, then the distance as a data word 31..00+<8 digits mm>
@@ -126,8 +126,11 @@ int main(int argc, char **argv)
             char *end;
             while ((end = strpbrk(received, "\r\n")) != NULL) {
                 *end = 0;
-                if (end > received)
+                if (end > received) {
+                    printf("%s\n", received);
+                    fflush(stdout);
                     command(received, disto3d ? "3DD" : "LDM2", number);
+                }
                 used -= end + 1 - received;
                 memmove(received, end + 1, used + 1);
             }

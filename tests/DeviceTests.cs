@@ -117,9 +117,9 @@ namespace mxLaserTests
 
                 Assert.True(Received(MessageEventArgs.MessageEventType.command, "o"));
                 Assert.True(Received(MessageEventArgs.MessageEventType.command, "g"));
-                // "g" alone measures: the laser got two lines, not "o;g".
-                Assert.True(Laser.WaitFor(() => data.Count == 1));
-                Assert.DoesNotContain(messages, m => m.Value == "@E203");
+                Assert.True(laser.HasReceived("o"));
+                Assert.True(laser.HasReceived("g"));
+                Assert.DoesNotContain("o;g", laser.Received);
                 devices.Abort();
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -14,17 +15,38 @@ namespace mxLaserTests
 
         public string Port { get; private set; }
 
+        /// <summary>
+        /// The lines the laser received, as it prints them.
+        /// </summary>
+        public readonly List<string> Received = new List<string>();
+
+        public static string StubsFolder
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                    dir = Path.GetDirectoryName(dir);
+                return Path.Combine(dir, "stubs");
+            }
+        }
+
         public Laser(string arguments = "")
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "laser")))
-                dir = Path.GetDirectoryName(dir);
-            ProcessStartInfo info = new ProcessStartInfo(Path.Combine(dir, "stubs", "laser"), arguments);
+            ProcessStartInfo info = new ProcessStartInfo(Path.Combine(StubsFolder, "laser"), arguments);
             info.UseShellExecute = false;
             info.RedirectStandardInput = true;
             info.RedirectStandardOutput = true;
             process = Process.Start(info);
             Port = process.StandardOutput.ReadLine();
+            Thread reader = new Thread(() =>
+            {
+                string line;
+                while ((line = process.StandardOutput.ReadLine()) != null)
+                    lock (Received) Received.Add(line);
+            });
+            reader.IsBackground = true;
+            reader.Start();
         }
 
         public void Input(string line)
@@ -42,13 +64,21 @@ namespace mxLaserTests
             }
         }
 
+        public bool HasReceived(string line)
+        {
+            return WaitFor(() => { lock (Received) return Received.Contains(line); });
+        }
+
         /// <summary>
-        /// Waits up to ten seconds for the condition.
+        /// Waits up to ten seconds for the condition, handling the window messages of this thread.
         /// </summary>
         public static bool WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 100 && !condition(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(100);
+            }
             return condition();
         }
     }
