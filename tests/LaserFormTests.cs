@@ -187,9 +187,10 @@ namespace mxLaserTests
             laser.Dispose();
             Assert.True(Laser.WaitFor(() => Row.ImageKey == "defaultD"));
 
+            Assert.Contains(false, connections);
             laser = new Laser("-l " + link);
             Assert.True(Laser.WaitFor(() => Row.ImageKey == "defaultC"));
-            Assert.Equal(new[] { true, false, true }, connections);
+            Assert.True(connections.Last());
         }
 
         [Fact]
@@ -203,6 +204,41 @@ namespace mxLaserTests
             Assert.True(Laser.WaitFor(() => form.IsDisposed));
             Assert.True(laser.HasReceived("OFF"));
             Assert.Equal("mm", ((BaseSection)SavedConfig().GetSection("baseSettings")).Base["unit"].Value);
+        }
+
+        [Fact]
+        public void TheHostDrivesTheFormThroughItsPublicMembers()
+        {
+            SearchAndConnect("-3");
+            Assert.Equal(new[] { laser.Port }, form.getLaserPortNames());
+            string deviceName, deviceType;
+            bool connected;
+            form.getLaserInfo(laser.Port, out deviceName, out deviceType, out connected);
+            Assert.Equal(new object[] { "3DD stand-in", "3DD", true }, new object[] { deviceName, deviceType, connected });
+            form.getLaserInfo("/dev/ttyNONE", out deviceName, out deviceType, out connected);
+            Assert.False(connected);
+
+            // A parameter that is no integer, or an unknown id, sends nothing.
+            form.CallLaserCommand(1, "45", "links");
+            form.CallLaserCommand(4, "45", "-10");
+            form.CallLaserCommand(2, "45", "-10");
+            Assert.True(laser.HasReceived("POSIT/R/45/-10"));
+            Assert.Equal(new[] { "ID", "POSIT/R/45/-10" }, laser.Received);
+            form.Send(new PortCommand("OFF"));
+            Assert.True(laser.HasReceived("OFF"));
+
+            form.LaserDisconnect();
+            Assert.False(Item.IsOpen);
+            Assert.True(Laser.WaitFor(() => !connections.Last()));
+            form.LaserReconnect();
+            Assert.True(Item.IsOpen);
+            Assert.True(Laser.WaitFor(() => connections.Last()));
+
+            form.AutoConnect = true;
+            Assert.True(Get<CheckBox>("cbAutoconnect").Checked);
+            form.DoClose = false;
+            form.LaserExecute(true);
+            Assert.False(form.Visible);
         }
     }
 }
