@@ -73,4 +73,77 @@ namespace mxLaserSettings
             set { this["text"] = value; }
         }
     }
+
+    /// <summary>
+    /// Ein Element mit Schlüssel und Anzeigename.
+    /// </summary>
+    public class NamedElement : ConfigurationElement
+    {
+        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
+        public string Key
+        {
+            get { return (string)this["key"]; }
+        }
+
+        [ConfigurationProperty("name", DefaultValue = "")]
+        public string Name
+        {
+            get { return (string)this["name"]; }
+        }
+    }
+
+    /// <summary>
+    /// Ein Layout mit Schlüssel und Beschreibung.
+    /// </summary>
+    public class LayoutElement : ConfigurationElement
+    {
+        public LayoutElement()
+        {
+        }
+
+        public LayoutElement(string key, string description)
+        {
+            this["key"] = key;
+            Description.Text = description;
+        }
+
+        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
+        public string Key
+        {
+            get { return (string)this["key"]; }
+        }
+
+        [ConfigurationProperty("description")]
+        public TextElement Description
+        {
+            get { return (TextElement)this["description"]; }
+        }
+    }
+
+    /// <summary>
+    /// Eine Sektion mit Layouts, von denen eines aktiv ist.
+    /// </summary>
+    public class LayoutSection<T> : ConfigurationSection where T : LayoutElement, new()
+    {
+        [ConfigurationProperty("active", DefaultValue = "")]
+        public string Active
+        {
+            get { return (string)this["active"]; }
+            set { this["active"] = value; }
+        }
+
+        /// <summary>
+        /// Das mit Active benannte Layout.
+        /// </summary>
+        public T Layout
+        {
+            get { return Layouts[Active]; }
+        }
+
+        [ConfigurationProperty("layouts")]
+        public ElementCollection<T> Layouts
+        {
+            get { return (ElementCollection<T>)this["layouts"]; }
+        }
+    }
 }

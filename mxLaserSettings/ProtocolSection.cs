@@ -5,29 +5,8 @@ namespace mxLaserSettings
     /// <summary>
     /// Einstellungen des Datenprotokolls: Spaltenbeschreibungen und Layouts.
     /// </summary>
-    public class ProtocolSection : ConfigurationSection
+    public class ProtocolSection : LayoutSection<ProtocolLayout>
     {
-        [ConfigurationProperty("active", DefaultValue = "")]
-        public string Active
-        {
-            get { return (string)this["active"]; }
-            set { this["active"] = value; }
-        }
-
-        /// <summary>
-        /// Das mit Active benannte Layout.
-        /// </summary>
-        public ProtocolLayout Layout
-        {
-            get { return Layouts[Active]; }
-        }
-
-        [ConfigurationProperty("layouts")]
-        public ElementCollection<ProtocolLayout> Layouts
-        {
-            get { return (ElementCollection<ProtocolLayout>)this["layouts"]; }
-        }
-
         [ConfigurationProperty("descriptors")]
         public ProtocolDescriptorCollection Descriptors
         {
@@ -45,46 +24,21 @@ namespace mxLaserSettings
     /// <summary>
     /// Eine mögliche Protokollspalte: Key ist das Datenfeld, Name die Überschrift.
     /// </summary>
-    public class ProtocolDescriptor : ConfigurationElement
+    public class ProtocolDescriptor : NamedElement
     {
-        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
-        public string Key
-        {
-            get { return (string)this["key"]; }
-        }
-
-        [ConfigurationProperty("name", DefaultValue = "")]
-        public string Name
-        {
-            get { return (string)this["name"]; }
-        }
     }
 
     /// <summary>
     /// Ein Protokoll-Layout: die Folge der Spalten.
     /// </summary>
-    public class ProtocolLayout : ConfigurationElement
+    public class ProtocolLayout : LayoutElement
     {
         public ProtocolLayout()
         {
         }
 
-        public ProtocolLayout(string key, string description)
+        public ProtocolLayout(string key, string description) : base(key, description)
         {
-            this["key"] = key;
-            Description.Text = description;
-        }
-
-        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
-        public string Key
-        {
-            get { return (string)this["key"]; }
-        }
-
-        [ConfigurationProperty("description")]
-        public TextElement Description
-        {
-            get { return (TextElement)this["description"]; }
         }
 
         [ConfigurationProperty("columns")]

@@ -5,29 +5,8 @@ namespace mxLaserSettings
     /// <summary>
     /// Einstellungen der Tastatur-Übertragung: Datenfelder, Tasten und Layouts.
     /// </summary>
-    public class SendKeySection : ConfigurationSection
+    public class SendKeySection : LayoutSection<SendKeyLayout>
     {
-        [ConfigurationProperty("active", DefaultValue = "")]
-        public string Active
-        {
-            get { return (string)this["active"]; }
-            set { this["active"] = value; }
-        }
-
-        /// <summary>
-        /// Das mit Active benannte Layout.
-        /// </summary>
-        public SendKeyLayout Layout
-        {
-            get { return Layouts[Active]; }
-        }
-
-        [ConfigurationProperty("layouts")]
-        public ElementCollection<SendKeyLayout> Layouts
-        {
-            get { return (ElementCollection<SendKeyLayout>)this["layouts"]; }
-        }
-
         [ConfigurationProperty("descriptors")]
         public ElementCollection<SendKeyDescriptor> Descriptors
         {
@@ -44,64 +23,28 @@ namespace mxLaserSettings
     /// <summary>
     /// Ein Datenfeld, dessen Wert übertragen wird.
     /// </summary>
-    public class SendKeyDescriptor : ConfigurationElement
+    public class SendKeyDescriptor : NamedElement
     {
-        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
-        public string Key
-        {
-            get { return (string)this["key"]; }
-        }
-
-        [ConfigurationProperty("name", DefaultValue = "")]
-        public string Name
-        {
-            get { return (string)this["name"]; }
-        }
     }
 
     /// <summary>
     /// Eine Taste in SendKeys-Schreibweise, etwa {ENTER}.
     /// </summary>
-    public class SendKeyButton : ConfigurationElement
+    public class SendKeyButton : NamedElement
     {
-        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
-        public string Key
-        {
-            get { return (string)this["key"]; }
-        }
-
-        [ConfigurationProperty("name", DefaultValue = "")]
-        public string Name
-        {
-            get { return (string)this["name"]; }
-        }
     }
 
     /// <summary>
     /// Ein Tastatur-Layout: die Folge der übertragenen Elemente.
     /// </summary>
-    public class SendKeyLayout : ConfigurationElement
+    public class SendKeyLayout : LayoutElement
     {
         public SendKeyLayout()
         {
         }
 
-        public SendKeyLayout(string key, string description)
+        public SendKeyLayout(string key, string description) : base(key, description)
         {
-            this["key"] = key;
-            Description.Text = description;
-        }
-
-        [ConfigurationProperty("key", IsKey = true, IsRequired = true)]
-        public string Key
-        {
-            get { return (string)this["key"]; }
-        }
-
-        [ConfigurationProperty("description")]
-        public TextElement Description
-        {
-            get { return (TextElement)this["description"]; }
         }
 
         [ConfigurationProperty("keys")]
