@@ -12,7 +12,6 @@ namespace mxLaserDevice
         private const int FORM_LINES = 49;
 
         public string SEARCH_AT = "Suche an {0}";
-        public string NO_ANSWER = "Keine Antwort";
         public string DEVICE_FOUND = "Gefunden: {0}";
         public string CONNECTED = "Verbunden";
         public string DISCONNECTED = "Getrennt";
@@ -27,16 +26,18 @@ namespace mxLaserDevice
         {
             if (!File.Exists(fileName)) return;
             string[] lines = File.ReadAllLines(fileName, Encoding.Default);
-            string[] texts = { SEARCH_AT, NO_ANSWER, DEVICE_FOUND, CONNECTED, DISCONNECTED, CONNECTION_LOST, PORT_ERROR };
-            for (int i = 0; i < texts.Length && FORM_LINES + i < lines.Length; i++)
-                texts[i] = lines[FORM_LINES + i];
-            SEARCH_AT = texts[0];
-            NO_ANSWER = texts[1];
-            DEVICE_FOUND = texts[2];
-            CONNECTED = texts[3];
-            DISCONNECTED = texts[4];
-            CONNECTION_LOST = texts[5];
-            PORT_ERROR = texts[6];
+            for (int i = FORM_LINES; i < lines.Length; i++)
+            {
+                switch (i - FORM_LINES)
+                {
+                    case 0: SEARCH_AT = lines[i]; break;
+                    case 1: DEVICE_FOUND = lines[i]; break;
+                    case 2: CONNECTED = lines[i]; break;
+                    case 3: DISCONNECTED = lines[i]; break;
+                    case 4: CONNECTION_LOST = lines[i]; break;
+                    case 5: PORT_ERROR = lines[i]; break;
+                }
+            }
         }
     }
 }

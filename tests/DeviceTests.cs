@@ -12,21 +12,32 @@ namespace mxLaserTests
     {
         private readonly List<MessageEventArgs> messages = new List<MessageEventArgs>();
         private readonly List<DataEventArgs> data = new List<DataEventArgs>();
+        private readonly List<DiscoverEventArgs> found = new List<DiscoverEventArgs>();
 
         /// <summary>
-        /// Finds the lasers on the preferred ports and connects the first.
+        /// Searches the preferred ports, then the system's, and waits for the end.
         /// </summary>
-        private DeviceInterface Connect(params string[] portNames)
+        private DeviceInterface Discover(params string[] portNames)
         {
             Settings.Device.PortNamesPreferred.Clear();
             Settings.Device.PortNamesPreferred.Add(portNames);
             DeviceInterface devices = new DeviceInterface(new StringResources());
+            devices.onDiscover += (sender, e) => found.Add(e);
             devices.onMessage += (sender, e) => { lock (messages) messages.Add(e); };
             devices.onData += (sender, e) => { lock (data) data.Add(e); };
             ManualResetEvent ended = new ManualResetEvent(false);
             devices.onEndDiscover += (sender, e) => ended.Set();
             devices.Discover();
             Assert.True(ended.WaitOne(60000));
+            return devices;
+        }
+
+        /// <summary>
+        /// Finds the lasers on the preferred ports and connects the first.
+        /// </summary>
+        private DeviceInterface Connect(params string[] portNames)
+        {
+            DeviceInterface devices = Discover(portNames);
             DeviceItem item = devices.Device(portNames[0]);
             Assert.NotNull(item);
             item.Toggle();
@@ -44,16 +55,7 @@ namespace mxLaserTests
         {
             using (Laser laser = new Laser("-n 4711"))
             {
-                List<DiscoverEventArgs> found = new List<DiscoverEventArgs>();
-                Settings.Device.PortNamesPreferred.Clear();
-                Settings.Device.PortNamesPreferred.Add(new string[] { "/tmp/no-laser-here", laser.Port });
-                DeviceInterface devices = new DeviceInterface(new StringResources());
-                devices.onDiscover += (sender, e) => found.Add(e);
-                devices.onMessage += (sender, e) => { lock (messages) messages.Add(e); };
-                ManualResetEvent ended = new ManualResetEvent(false);
-                devices.onEndDiscover += (sender, e) => ended.Set();
-                devices.Discover();
-                Assert.True(ended.WaitOne(60000));
+                DeviceInterface devices = Discover("/tmp/no-laser-here", laser.Port);
 
                 DiscoverEventArgs laserFound = Assert.Single(found);
                 Assert.Equal(laser.Port, laserFound.Port);
