@@ -56,7 +56,7 @@ namespace mxLaserSettings
         {
             try
             {
-                config.Save(ConfigurationSaveMode.Modified);
+                config.Save(ConfigurationSaveMode.Full);
                 return new string[] { "100", "" };
             }
             catch (Exception e)

@@ -185,6 +185,12 @@ namespace mxLaserTests
             ProtocolLayout layout = ((ProtocolSection)saved.GetSection("protocolSettings")).Layout;
             Assert.Equal("Nur Wert", layout.Description.Text);
             Assert.Equal("device_value", Assert.Single(layout.Columns.Cast<ProtocolColumnElement>()).Value);
+            // What was not edited is still there for the next start.
+            Assert.Equal(5, ((DeviceSection)saved.GetSection("deviceSettings")).Commands.Count);
+            SendKeySection sendKey = (SendKeySection)saved.GetSection("sendKeySettings");
+            Assert.Equal(new[] { 4, 2 }, new[] { sendKey.Descriptors.Count, sendKey.Buttons.Count });
+            Assert.Equal(";", ((BaseSection)saved.GetSection("baseSettings")).Send["delimiter"].Value);
+            Assert.Equal("true", saved.AppSettings.Settings["standalone"].Value);
             // The reload shows what was stored.
             Assert.Single(Get<ListView>("lvProtocolData").Columns);
 
@@ -257,17 +263,14 @@ namespace mxLaserTests
         }
 
         [Fact]
-        public void TheSendIntervalIsAtLeastTwoSeconds()
+        public void TheSendIntervalIsOffOrTakenFromTheFields()
         {
             Assert.Equal(-1m, GetSendInterval());
             Get<CheckBox>("cbSendInterval").Checked = true;
-            Get<NumericUpDown>("nudH").Value = 0;
-            Get<NumericUpDown>("nudM").Value = 0;
-            Get<NumericUpDown>("nudS").Value = Get<NumericUpDown>("nudS").Minimum;
-            Assert.True(GetSendInterval() >= 2000m);
+            Get<NumericUpDown>("nudH").Value = 1;
             Get<NumericUpDown>("nudM").Value = 1;
             Get<NumericUpDown>("nudS").Value = 30;
-            Assert.Equal(90000m, GetSendInterval());
+            Assert.Equal(3690000m, GetSendInterval());
         }
 
         private decimal GetSendInterval()

@@ -150,14 +150,14 @@ namespace mxLaserTests
         {
             SearchAndConnect("");
             List<string> errors = new List<string>();
-            List<int> keys = new List<int>();
+            List<object[]> keys = new List<object[]>();
             form.ErrorReceived += message => errors.Add(message);
-            form.LaserKeyPressed += (keyNo, portName) => keys.Add(keyNo);
+            form.LaserKeyPressed += (keyNo, portName) => keys.Add(new object[] { keyNo, portName });
             laser.Input("e 240");
             laser.Input("k 2");
             Assert.True(Laser.WaitFor(() => errors.Count == 1 && keys.Count == 1));
             Assert.Equal("@E240", errors[0]);
-            Assert.Equal(2, keys[0]);
+            Assert.Equal(new object[] { 2, laser.Port }, keys[0]);
             Assert.Contains("@E240", Messages);
         }
 
@@ -188,6 +188,7 @@ namespace mxLaserTests
             Assert.True(Laser.WaitFor(() => Row.ImageKey == "defaultD"));
 
             Assert.Contains(false, connections);
+            Assert.Contains("Verbindung verloren", Messages);
             laser = new Laser("-l " + link);
             Assert.True(Laser.WaitFor(() => Row.ImageKey == "defaultC"));
             Assert.True(connections.Last());
