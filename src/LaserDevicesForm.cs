@@ -196,8 +196,10 @@ namespace mxLaserForm {
 		public void init(string resourcesFileName) {
 			// For COM hosts using the parameterless constructor. The resource file name must be
 			// set before LoadSettingsXML loads the resources, and the whole initialisation is
-			// repeated with it.
+			// repeated with it. The constructor's tray icon is disposed, as a new one replaces it.
 			this.resourcesFileName = resourcesFileName;
+			if (_trayicon)
+				ClearApplicationSettings();
 			InitializeLOG();
 			InitializeApplicationSettings();
 			InitializeUserSettings();
@@ -397,7 +399,8 @@ namespace mxLaserForm {
 			string icon_filename = Path.Combine(Application.StartupPath, "app.ico");
 			if (File.Exists(icon_filename))
 				Icon = new System.Drawing.Icon(icon_filename);
-			cbDevicesType.SelectedIndex = 1;
+			if (cbDevicesType.SelectedIndex < 0)
+				cbDevicesType.SelectedIndex = 1;
 		}
 
         /// <summary>
@@ -1320,7 +1323,8 @@ namespace mxLaserForm {
                                         // key with the same suffix.
                                         item.ImageKey = resources.IMAGES_DEFAULT_KEY + (di.IsOpen ? "C" : "D");
                                     }
-                                    LaserConnectionChangedEvent(di.IsOpen, di.Is3DDisto);
+                                    if (LaserConnectionChangedEvent != null)
+                                        LaserConnectionChangedEvent(di.IsOpen, di.Is3DDisto);
                                     if (!di.IsOpen)
                                         lastDisconnectedPort = di.PortName;
                                     else
@@ -1750,7 +1754,7 @@ namespace mxLaserForm {
         /// Tastenkonfiguration nach unten schieben
         /// </summary>
 		private void btDownLayoutKey_Click(object sender, EventArgs e) {
-			if (lbLayout.SelectedIndex + 1 < lbLayout.Items.Count) {
+			if (lbLayout.SelectedIndex >= 0 && lbLayout.SelectedIndex + 1 < lbLayout.Items.Count) {
 				object obj = lbLayout.Items[lbLayout.SelectedIndex + 1];
 				lbLayout.Items[lbLayout.SelectedIndex + 1] = lbLayout.Items[lbLayout.SelectedIndex];
 				lbLayout.Items[lbLayout.SelectedIndex] = obj;
@@ -2301,7 +2305,7 @@ namespace mxLaserForm {
 		/// </summary>
 		private void btDownProtocolColumns_Click(object sender, EventArgs e) {
 			ListBox lb = lbProtocolColumns;
-			if (lb.SelectedIndex + 1 < lb.Items.Count) {
+			if (lb.SelectedIndex >= 0 && lb.SelectedIndex + 1 < lb.Items.Count) {
 				object obj = lb.Items[lb.SelectedIndex + 1];
 				lb.Items[lb.SelectedIndex + 1] = lb.Items[lb.SelectedIndex];
 				lb.Items[lb.SelectedIndex] = obj;
@@ -2472,7 +2476,7 @@ namespace mxLaserForm {
 				if (MessageBox.Show("Die Leica 3D Disto Steueranwendung konnte nicht gefunden werden. Möchten Sie danach suchen?", "Datei nicht gefunden", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes) {
 					FileDialog sD = new OpenFileDialog();
 					sD.Filter = "Leica 3D Disto Steueranwendung|Leica3DD.Program.Main.exe";
-					sD.InitialDirectory = Environment.SpecialFolder.MyComputer.ToString();
+					sD.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyComputer);
 					if (sD.ShowDialog() == DialogResult.OK) {
 						disto3DControlPath = sD.FileName;
 						baseSection.Base["disto_3d_control_path"].Value = disto3DControlPath;

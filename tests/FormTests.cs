@@ -175,6 +175,14 @@ namespace mxLaserTests
             Click("btAddProtocolLayout_Click");
             Get<ListBox>("lbProtocolColumnDescriptors").SelectedIndex = 3;
             Click("btAddProtocolColumn_Click");
+            // Down without a selection moves nothing.
+            Get<ListBox>("lbProtocolColumns").SelectedIndex = -1;
+            Click("btDownProtocolColumns_Click");
+            ListBox keys = Get<ListBox>("lbLayout");
+            object[] order = keys.Items.Cast<object>().ToArray();
+            keys.SelectedIndex = -1;
+            Click("btDownLayoutKey_Click");
+            Assert.Equal(order, keys.Items.Cast<object>());
             List<string> confirmations = AnswerAll(DialogResult.OK);
             Click("btApplySettings_Click");
 

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using mxLaserDevice;
+using mxLaserForm;
 using mxLaserSettings;
 using Xunit;
 
@@ -205,6 +207,18 @@ namespace mxLaserTests
             Assert.True(Laser.WaitFor(() => form.IsDisposed));
             Assert.True(laser.HasReceived("OFF"));
             Assert.Equal("mm", ((BaseSection)SavedConfig().GetSection("baseSettings")).Base["unit"].Value);
+        }
+
+        [Fact]
+        public void AHostWithoutAConnectionHandlerStillDisconnectsTheLaser()
+        {
+            typeof(LaserDevicesForm).GetField("LaserConnectionChangedEvent", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, null);
+            laser = new Laser("");
+            Settings.Device.PortNamesPreferred.Add(new string[] { laser.Port });
+            Click("btSearch_Click");
+            Assert.True(Laser.WaitFor(() => Get<ListView>("lvDevices").Items.Count == 1 && Row.ImageKey == "defaultC"));
+            form.LaserDisconnect();
+            Assert.False(Item.IsOpen);
         }
 
         [Fact]
