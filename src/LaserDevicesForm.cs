@@ -471,7 +471,7 @@ namespace mxLaserForm {
                     // The handler is called directly because assigning an unchanged index raises
                     // no SelectedIndexChanged, and UnitFactor must match the loaded unit.
                     cbUnit_SelectedIndexChanged(cbUnit, new EventArgs());
-                    cbDevicesType.SelectedIndex = (int) Convert.ToInt16(baseSection.View["view_devicelist"].Value);
+                    cbDevicesType.SelectedIndex = Convert.ToInt16(baseSection.View["view_devicelist"].Value);
 
                     lbPortNamesPreferred.Items.Clear();
                     foreach (mxLaserSettings.PortName value in deviceSection.PortNamesPreferred)
@@ -638,23 +638,17 @@ namespace mxLaserForm {
                             xtw.AutoFlush = true;
                             for (int i = 0; i < lv.Columns.Count; i++)
                             {
-                                xtw.Write("\t" + lv.Columns[i].Text.ToString());
+                                xtw.Write("\t" + lv.Columns[i].Text);
                             }
-                            int Count = 1; int i1 = 0; string temp = "";
-                            for (i1 = 0; i1 < lv.Items.Count; i1++)
+                            for (int row = 0; row < lv.Items.Count; row++)
                             {
-                                if (Count <= lv.Items.Count)
-                                {
-                                    Count += 1;
-                                }
+                                string line = "\n";
 
-                                temp = "\n";
-
-                                for (int i3 = 0; i3 < lv.Columns.Count; i3++)
+                                for (int column = 0; column < lv.Columns.Count; column++)
                                 {
-                                    temp = temp + "\t'" + lv.Items[i1].SubItems[i3].Text.ToString();
+                                    line = line + "\t'" + lv.Items[row].SubItems[column].Text;
                                 }
-                                xtw.WriteLine(temp);
+                                xtw.WriteLine(line);
                             }
                             xtw.Close();
                             break;
@@ -1008,7 +1002,7 @@ namespace mxLaserForm {
                 // The image index is the message type value minus one. Type 1 maps to error.png, 2
                 // to message.png, 3 to success.png, 4 to command.png and 5 to status.png,
                 // following the image list order.
-                item.ImageIndex = (byte)((byte)type - 1);
+                item.ImageIndex = (int)type - 1;
                 for (int i = 1; i < lvProtocolMessage.Columns.Count; i++)
                 {
                     var temp = item.SubItems.Add(resources.NN);
@@ -1064,7 +1058,7 @@ namespace mxLaserForm {
 			// fill X, Y and Z of the current point. A new point is started when none exists or the
 			// previous one reports Measured, so the parts of one point must not interleave with
 			// those of another.
-			if (((mxLaserDevice.DeviceDiscover)devItf).Device(e.Port).Is3DDisto) {
+			if (devItf.Device(e.Port).Is3DDisto) {
 				if (measuredPoint == null || measuredPoint.Measured)
 					measuredPoint = new MDPoint3D();
 				if (e.Id == 81) { measuredPoint.X = distance; }
@@ -1100,8 +1094,7 @@ namespace mxLaserForm {
             // The value is parsed with the current culture, so the decimal separator must match
             // the machine locale, e.g. "12,5" on a German system. A missing "device_value" key or
             // unparsable text throws out of the data handler. No unit conversion happens here.
-            double value = Double.Parse(data["device_value"]);
-            return value;
+            return Double.Parse(data["device_value"]);
         }
 
         /// <summary>
@@ -1274,7 +1267,7 @@ namespace mxLaserForm {
             string monitor = "Property";
             lock (monitor)
             {
-                mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover)devItf).Device(port);
+                mxLaserDevice.DeviceItem di = devItf.Device(port);
                 if (di != null)
                 {
                     foreach (ListViewItem item in lvDevices.Items)
@@ -1447,7 +1440,7 @@ namespace mxLaserForm {
 				TAutoConnect.Enabled = false;
 				if (btConn.Enabled) {
 					ListView.SelectedListViewItemCollection c = lvDevices.SelectedItems;
-					mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover)devItf).Device(c[0].SubItems["device_port"].Text);
+					mxLaserDevice.DeviceItem di = devItf.Device(c[0].SubItems["device_port"].Text);
 					if (di != null) {
 						di.Toggle();
 						if (di.Is3DDisto) {
@@ -1653,7 +1646,7 @@ namespace mxLaserForm {
                         // WM_ACTIVATEAPP carries a nonzero wParam when this application is
                         // activated and zero when another one is. This is handled only in
                         // standalone mode.
-                        Active = ((int)m.WParam == 0 ? false : true);
+                        Active = (int)m.WParam != 0;
                         Invalidate();
                         break;
                 }
@@ -1701,7 +1694,7 @@ namespace mxLaserForm {
 			if (btConn.Enabled) {
 				// Connect stays disabled when the device interface does not know the selected
 				// port.
-				mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover)devItf).Device(c[0].SubItems["device_port"].Text);
+				mxLaserDevice.DeviceItem di = devItf.Device(c[0].SubItems["device_port"].Text);
 				if (di != null)
 					btConn.Text = di.IsOpen ? resources.DEVICE_DISCONNECT : resources.DEVICE_CONNECT;
 				else
@@ -1805,7 +1798,7 @@ namespace mxLaserForm {
                     (config.Sections["deviceSettings"] as mxLaserSettings.DeviceSection).PortNamesPreferred.Clear();
                     if (devItf != null)
                     {
-                        (config.Sections["deviceSettings"] as mxLaserSettings.DeviceSection).PortNamesPreferred.Add(((mxLaserDevice.DeviceDiscover)devItf).PortNames);
+                        (config.Sections["deviceSettings"] as mxLaserSettings.DeviceSection).PortNamesPreferred.Add(devItf.PortNames);
                     }
                     foreach (mxLaserSettings.PortName portName in lbPortNamesPreferred.Items)
                         (config.Sections["deviceSettings"] as mxLaserSettings.DeviceSection).PortNamesPreferred.Add(new string[] { portName.Name });
@@ -2137,7 +2130,7 @@ namespace mxLaserForm {
             ListViewItem item = e.Item;
             if (item.SubItems.ContainsKey("device_port"))
             {
-                mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover)devItf).Device(item.SubItems["device_port"].Text);
+                mxLaserDevice.DeviceItem di = devItf.Device(item.SubItems["device_port"].Text);
                 if (di != null)
                     di.Enabled = item.Checked;
             }
@@ -2166,8 +2159,7 @@ namespace mxLaserForm {
 		}
 
 		private static void ExitClick(object sender, TrayiconMenuItemEventArgs e) {
-			LaserDevicesForm ldf = ((LaserDevicesForm)e.Form);
-			ldf.DoClose = true;
+			((LaserDevicesForm)e.Form).DoClose = true;
 			// In a host, Exit only lets the next close really close the form.
 			if (global::mxLaserSettings.ApplicationSettings.Standalone)
 				Application.Exit();
@@ -2339,7 +2331,7 @@ namespace mxLaserForm {
 			// This toggles the port that last went from connected to disconnected, as recorded in
 			// Property.
 			if (!string.IsNullOrEmpty(lastDisconnectedPort)) {
-				mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover)devItf).Device(lastDisconnectedPort);
+				mxLaserDevice.DeviceItem di = devItf.Device(lastDisconnectedPort);
 				if (di != null) {
 					di.Toggle();
 				}
@@ -2349,7 +2341,7 @@ namespace mxLaserForm {
 		[ComVisible(true)]
 		public void LaserDisconnect() {
 			if (!string.IsNullOrEmpty(lastConnectedPort)) {
-				mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover)devItf).Device(lastConnectedPort);
+				mxLaserDevice.DeviceItem di = devItf.Device(lastConnectedPort);
 				if (di != null) {
 					di.Close();
 				}
@@ -2361,7 +2353,7 @@ namespace mxLaserForm {
 			deviceType = "";
 			deviceName = "";
 			connected = false;
-			mxLaserDevice.DeviceItem di = ((mxLaserDevice.DeviceDiscover) devItf).Device(portName);
+			mxLaserDevice.DeviceItem di = devItf.Device(portName);
 			if (di != null) {
 				deviceType = di.DeviceType;
 				deviceName = di.DeviceName;
@@ -2372,7 +2364,7 @@ namespace mxLaserForm {
 		[ComVisible(true)]
 		public string[] getLaserPortNames() {
 			// This requires the device interface, so a search must have run first.
-			return ((mxLaserDevice.DeviceDiscover)devItf).PortNames;
+			return devItf.PortNames;
 		}
 
 		private void TAutoConnect_Tick(object sender, EventArgs e) {
