@@ -170,8 +170,8 @@ namespace mxLaserForm {
 		/// <summary>
 		/// Both flags are read once per instance, when the form is created.
 		/// </summary>
-		private bool _standalone = global::mxLaserSettings.ApplicationSettings.Standalone;
-		private bool _trayicon = global::mxLaserSettings.ApplicationSettings.Trayicon;
+		private bool _standalone = mxLaserSettings.ApplicationSettings.Standalone;
+		private bool _trayicon = mxLaserSettings.ApplicationSettings.Trayicon;
 		private bool _doClose = false;
 		private bool _active = true;
 		private bool skipAutoConnectChanged;
@@ -213,7 +213,7 @@ namespace mxLaserForm {
 		private void InitializeApplicationSettings() {
 			if (_standalone) {
 				SaveSettingsOnClosing = true;
-				DoClose = !global::mxLaserSettings.ApplicationSettings.Trayicon;
+				DoClose = !mxLaserSettings.ApplicationSettings.Trayicon;
 			}
 			if (_trayicon) {
 				ShowInTaskbar = false;
@@ -226,7 +226,7 @@ namespace mxLaserForm {
 				trayView.Click += new TrayiconMenuItemEventHandler(ViewClick);
 				popup.MenuItems.Add(trayView);
 				// Only standalone mode offers an Exit entry in the tray menu.
-				if (global::mxLaserSettings.ApplicationSettings.Standalone) {
+				if (mxLaserSettings.ApplicationSettings.Standalone) {
 					MenuItem trayDivider = new MenuItem();
 					trayDivider.Index = index++;
 					trayDivider.Text = "-";
@@ -1009,7 +1009,7 @@ namespace mxLaserForm {
                     temp.Name = lvProtocolMessage.Columns[i].Name;
                 }
                 item.Name = lvProtocolMessage.Columns[0].Name;
-                item.Text = global::mxLaserSettings.SystemSettings.Date + " " + global::mxLaserSettings.SystemSettings.Time;
+                item.Text = mxLaserSettings.SystemSettings.Date + " " + mxLaserSettings.SystemSettings.Time;
                 // Sub-items are looked up by name. The names are the column keys given in
                 // InitializeProtocolView ("time", "device", "message").
                 if (item.SubItems["device"] != null)
@@ -1790,7 +1790,7 @@ namespace mxLaserForm {
                     // All edits go into this Configuration object and are written only by
                     // Settings.Save below. An exception on the way shows an error, and the save
                     // call is skipped.
-                    System.Configuration.Configuration config = global::mxLaserSettings.Settings.Config;
+                    System.Configuration.Configuration config = mxLaserSettings.Settings.Config;
                     (config.Sections["baseSettings"] as mxLaserSettings.BaseSection).Base["enable_autoconnect"].Value = Convert.ToString(cbAutoconnect.Checked);
                     (config.Sections["baseSettings"] as mxLaserSettings.BaseSection).Base["enable_sendkey"].Value = Convert.ToString(cbTransfer.Checked);
                     (config.Sections["baseSettings"] as mxLaserSettings.BaseSection).Base["enable_protocol_data"].Value = Convert.ToString(cbProtocolData.Checked);
@@ -2161,7 +2161,7 @@ namespace mxLaserForm {
 		private static void ExitClick(object sender, TrayiconMenuItemEventArgs e) {
 			((LaserDevicesForm)e.Form).DoClose = true;
 			// In a host, Exit only lets the next close really close the form.
-			if (global::mxLaserSettings.ApplicationSettings.Standalone)
+			if (mxLaserSettings.ApplicationSettings.Standalone)
 				Application.Exit();
 		}
 
@@ -2171,10 +2171,10 @@ namespace mxLaserForm {
 				if (_this.Visible) {
 					// The tray menu entry switches between hide and show as the form's visibility
 					// changes.
-					global::mxLaserForm.LaserDevicesForm.trayicon.ContextMenu.MenuItems["mi_ti_view"].Text = resources.MI_HIDE;
+					trayicon.ContextMenu.MenuItems["mi_ti_view"].Text = resources.MI_HIDE;
 				}
 				else {
-					global::mxLaserForm.LaserDevicesForm.trayicon.ContextMenu.MenuItems["mi_ti_view"].Text = resources.MI_SHOW;					
+					trayicon.ContextMenu.MenuItems["mi_ti_view"].Text = resources.MI_SHOW;					
 				}
 			}
 		}
@@ -2387,7 +2387,7 @@ namespace mxLaserForm {
 		private void BBeenden_Click(object sender, EventArgs e) {
 			// In standalone mode the whole application exits. Otherwise the button's DialogResult
 			// ends a modal ShowDialog.
-			if (global::mxLaserSettings.ApplicationSettings.Standalone) {
+			if (mxLaserSettings.ApplicationSettings.Standalone) {
 				DoClose = true;
 				Application.Exit();
 			}
