@@ -409,7 +409,7 @@ namespace mxLaserForm {
         /// </summary>
         private void LoadSettingsSections()
         {
-            lock (loadSettingsSecctions_lock)
+            lock (loadSettingsSections_lock)
             {
                 baseSection = mxLaserSettings.Settings.Base;
                 deviceSection = mxLaserSettings.Settings.Device;
@@ -441,7 +441,7 @@ namespace mxLaserForm {
         }
 
         private static string loadSystemSettings_lock= "LoadSystemSettings";
-        private static string loadSettingsSecctions_lock = "LoadSettingsSections";
+        private static string loadSettingsSections_lock = "LoadSettingsSections";
 
         /// <summary>
         /// Einstellungen aus der app.config laden
@@ -1803,20 +1803,20 @@ namespace mxLaserForm {
                     foreach (mxLaserSettings.PortName portName in lbPortNamesPreferred.Items)
                         (config.Sections["deviceSettings"] as mxLaserSettings.DeviceSection).PortNamesPreferred.Add(new string[] { portName.Name });
                     // Sendkey layouts aktualisieren
-                    List<string> layout_keys = new List<string>();
+                    List<string> sendkey_layout_keys = new List<string>();
                     for (int i = 0; i < cbSendKeyLayout.Items.Count; i++)
                     {
                         // Layouts created in this session exist only in the combo box until here,
                         // where they are added to the config section.
                         if (!(config.Sections["sendKeySettings"] as mxLaserSettings.SendKeySection).Layouts.ContainsKey((cbSendKeyLayout.Items[i] as mxLaserSettings.SendKeyLayout).Key))
                             (config.Sections["sendKeySettings"] as mxLaserSettings.SendKeySection).Layouts.Add(cbSendKeyLayout.Items[i] as mxLaserSettings.SendKeyLayout);
-                        layout_keys.Add((cbSendKeyLayout.Items[i] as mxLaserSettings.SendKeyLayout).Key);
+                        sendkey_layout_keys.Add((cbSendKeyLayout.Items[i] as mxLaserSettings.SendKeyLayout).Key);
                     }
                     // The loop runs backwards so RemoveAt does not shift entries still to be
                     // checked. Layouts no longer in the combo box are dropped from the config.
                     for (int i = (config.Sections["sendKeySettings"] as mxLaserSettings.SendKeySection).Layouts.Count - 1; i >= 0; i--)
                     {
-                        if (!layout_keys.Contains((config.Sections["sendKeySettings"] as mxLaserSettings.SendKeySection).Layouts[i].Key))
+                        if (!sendkey_layout_keys.Contains((config.Sections["sendKeySettings"] as mxLaserSettings.SendKeySection).Layouts[i].Key))
                             (config.Sections["sendKeySettings"] as mxLaserSettings.SendKeySection).Layouts.RemoveAt(i);
                     }
                     if (cbSendKeyLayout.SelectedItem != null)
@@ -1860,16 +1860,16 @@ namespace mxLaserForm {
                             }
                         }
                         // Protokoll layouts aktualisieren
-                        List<string> layout_keys2 = new List<string>();
+                        List<string> protocol_layout_keys = new List<string>();
                         for (int i = 0; i < cbProtocolLayout.Items.Count; i++)
                         {
                             if (!(config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts.ContainsKey((cbProtocolLayout.Items[i] as mxLaserSettings.ProtocolLayout).Key))
                                 (config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts.Add(cbProtocolLayout.Items[i] as mxLaserSettings.ProtocolLayout);
-                            layout_keys2.Add((cbProtocolLayout.Items[i] as mxLaserSettings.ProtocolLayout).Key);
+                            protocol_layout_keys.Add((cbProtocolLayout.Items[i] as mxLaserSettings.ProtocolLayout).Key);
                         }
                         for (int i = (config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts.Count - 1; i >= 0; i--)
                         {
-                            if (!layout_keys2.Contains((config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts[i].Key))
+                            if (!protocol_layout_keys.Contains((config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts[i].Key))
                                 (config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts.RemoveAt(i);
                         }
                         key = (cbProtocolLayout.SelectedItem as mxLaserSettings.ProtocolLayout).Key;
@@ -1881,11 +1881,11 @@ namespace mxLaserForm {
                         for (int i = 0; i < lbProtocolColumns.Items.Count; i++)
                         {
                             string value = (lbProtocolColumns.Items[i] as mxLaserSettings.ProtocolColumnElement).Value;
-                            string key2 = Convert.ToString(cnt);
+                            string column_key = Convert.ToString(cnt);
                             if (value != null)
                             {
-                                (config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts[key].Columns[key2] = new mxLaserSettings.ProtocolColumnElement(
-                                           key2,
+                                (config.Sections["protocolSettings"] as mxLaserSettings.ProtocolSection).Layouts[key].Columns[column_key] = new mxLaserSettings.ProtocolColumnElement(
+                                           column_key,
                                            value
                                     );
                                 cnt++;
@@ -2167,8 +2167,8 @@ namespace mxLaserForm {
 
 		private void LaserDevicesForm_VisibleChanged(object sender, EventArgs e) {
 			if (trayicon != null) {
-				Form _this = (Form) sender;
-				if (_this.Visible) {
+				Form form = (Form) sender;
+				if (form.Visible) {
 					// The tray menu entry switches between hide and show as the form's visibility
 					// changes.
 					trayicon.ContextMenu.MenuItems["mi_ti_view"].Text = resources.MI_HIDE;
