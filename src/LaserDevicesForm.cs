@@ -876,7 +876,7 @@ namespace mxLaserForm {
 				this.Invoke(method, new object[] { sender, e });
 				return;
 			}
-			PrintStatus(string.Format(resources.CONNECTION_CHECK_AT, new object[] { e.Port }));
+			PrintStatus(string.Format(resources.CONNECTION_CHECK_AT, e.Port));
 		}
 
         /// <summary>
@@ -1145,10 +1145,10 @@ namespace mxLaserForm {
 			}
 			AddProtocolMessageItem(e.Port, e.Value, e.Type);
 			switch (e.Type) {
-				case (mxLaserDevice.MessageEventArgs.MessageEventType.discovering):
-					PrintStatus(string.Format(resources.SEARCH_DEVICES_AT, new object[] { e.Port }));
+				case mxLaserDevice.MessageEventArgs.MessageEventType.discovering:
+					PrintStatus(string.Format(resources.SEARCH_DEVICES_AT, e.Port));
 					break;
-				case (mxLaserDevice.MessageEventArgs.MessageEventType.error):
+				case mxLaserDevice.MessageEventArgs.MessageEventType.error:
 					// Meldungsweiterleitung an Magic Xpa
 					if (ErrorReceivedEvent != null && e.Value.StartsWith("@E"))
 						ErrorReceivedEvent(e.Value);
@@ -1492,8 +1492,8 @@ namespace mxLaserForm {
             {
                 switch (id)
                 {
-                    case 1:
-                    case 2:
+                    case DISTOCMD_MOVE_ABSOLUTE:
+                    case DISTOCMD_MOVE_RELATIVE:
                         int value1, value2;
                         if (
                                 Int32.TryParse(param1, out value1) &&
@@ -1503,12 +1503,12 @@ namespace mxLaserForm {
                             // Id 1 with "45" and "-10" sends "POSIT/A/45/-10", and id 2 sends
                             // "POSIT/R/45/-10". If either parameter is not an integer, nothing is
                             // sent.
-                            Send(new mxLaserDevice.PortCommand("POSIT/" + (id == 2 ? "R" : "A") + "/" + value1 + "/" + value2));
+                            Send(new mxLaserDevice.PortCommand("POSIT/" + (id == DISTOCMD_MOVE_RELATIVE ? "R" : "A") + "/" + value1 + "/" + value2));
                         }
                         else
                             return;
                         break;
-                    case 3:
+                    case DISTOCMD_MEASURE:
                         Send(new mxLaserDevice.PortCommand(mxLaserDevice.Disto3DCommands.cmdMeasureCoordinate));
                         break;
                     default:
